@@ -43,7 +43,7 @@ namespace AR1010
         public Form1(string PortName)
         {
             InitializeComponent();
-            Font font = new Font(this.Font.Name, 22);
+            Font font = new Font(this.Font.Name, 14);
 
             Title_Labels = new Label[MaxCh * 2];
             Value_Labels = new Label[MaxCh * 2];
