@@ -85,12 +85,17 @@ namespace AR1010
                     Peak_W = bitmap.Width - 3;
                 }
                 graphics.FillRectangle(peakBrush, Peak_W, 2, 3, bitmap.Height - 4);
+                peakBrush.Dispose();
             }
 
             graphics.Dispose();
+            brush.Dispose();
+            pen.Dispose();
 
             SuspendLayout();
+            Image oldImage = pictureBox1.Image;
             pictureBox1.Image = bitmap;
+            oldImage?.Dispose();
             ResumeLayout();
         }
     }

@@ -122,6 +122,13 @@ namespace AR1010.Tests
 
             WaitFor(() => Texts()[0] != "");
             Assert.Equal(new[] { "PEP1", "AVG1", "PEP2", "AVG2", "123W", "62W", "4.57W", "2.50W" }, Texts());
+
+            // Each redraw releases the bitmap that it replaces.
+            PictureBox pictureBox = (PictureBox)form1.Controls.OfType<BarGraph>().First().Controls[0];
+            Image image = pictureBox.Image;
+            Send(packet);
+            WaitFor(() => pictureBox.Image != image);
+            Assert.Throws<ArgumentException>(() => image.Width);
         }
 
         [Fact]
