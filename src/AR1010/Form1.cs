@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.IO.Ports;
@@ -128,8 +129,10 @@ namespace AR1010
 
         /// <summary>
         /// Runs on a serial-port worker thread. RcvData is static and is only touched here, so
-        /// bytes carry over between calls until a full packet is buffered.
+        /// bytes carry over between calls until a full packet is buffered. Calls can overlap, so
+        /// they run one at a time.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private static void DataReceivedHandler(Object sender, SerialDataReceivedEventArgs e)
         {
             SerialPort p = (SerialPort)sender;
@@ -455,6 +458,7 @@ namespace AR1010
         /// <param name="PEPS">Peak Short</param>
         /// <param name="PEPL">Peak Long</param>
         /// <param name="AVG">Average</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void SaveCoarseLog(float[] PEPS, float[] PEPL, float[] AVG)
         {
             string filename;
@@ -489,6 +493,7 @@ namespace AR1010
         /// 波形のログを保存
         /// </summary>
         /// <param name="Power">波形</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void SaveDetailedLog(double[,] Power)
         {
             string filename;
