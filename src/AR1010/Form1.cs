@@ -141,8 +141,8 @@ namespace AR1010
             p.Read(Vs, 0, Nr_Data);
             RcvData.AddRange(Vs);
             // Drops bytes until the buffer starts with 'Z', 0xA5, 0xA5, 'Z'. A mismatch at
-            // position n drops the first n+1 bytes. With fewer than four bytes the loop stops and
-            // waits for more.
+            // position 0 drops that byte; one at position n drops the first n bytes, as byte n may
+            // start the next header. With fewer than four bytes the loop stops and waits for more.
             while (RcvData.Count >= 4)
             {
                 if (RcvData[0] != 'Z')
@@ -152,17 +152,17 @@ namespace AR1010
                 }
                 else if (RcvData[1] != 0xa5)
                 {
-                    RcvData.RemoveRange(0, 2);
+                    RcvData.RemoveRange(0, 1);
                     continue;
                 }
                 else if (RcvData[2] != 0xa5)
                 {
-                    RcvData.RemoveRange(0, 3);
+                    RcvData.RemoveRange(0, 2);
                     continue;
                 }
                 else if (RcvData[3] != 'Z')
                 {
-                    RcvData.RemoveRange(0, 4);
+                    RcvData.RemoveRange(0, 3);
                     continue;
                 }
                 break;
