@@ -60,9 +60,14 @@ namespace AR1010
             }
 
             graphics.Dispose();
+            pen.Dispose();
+            GraphPens[0].Dispose();
+            GraphPens[1].Dispose();
 
             SuspendLayout();
+            Image oldImage = pictureBox1.Image;
             pictureBox1.Image = bitmap;
+            oldImage?.Dispose();
             ResumeLayout();
         }
     }

@@ -198,6 +198,7 @@ namespace AR1010.Tests
             Send(Packet(0, new float[6], 5000, 20000));
             WaitFor(() => pictureBox.Image != bitmap);
             Assert.Equal(Color.Red.ToArgb(), ((Bitmap)pictureBox.Image).GetPixel(x, 0).ToArgb());
+            Assert.Throws<ArgumentException>(() => bitmap.Width);
         }
 
         [Fact]
