@@ -231,7 +231,7 @@ namespace AR1010
                         // Raw counts become watts by the range. For example, 5000 at range 100
                         // gives 50 W. The graph gets a percent of the display scale, so 50 W on
                         // scale 250 plots at 20.
-                        Power[i, j] = ((double)RawPower[i, j]) * SLUG_List[new_config.SLUG[i]] / 10000.0;
+                        Power[i, j] = RawPower[i, j] * SLUG_List[new_config.SLUG[i]] / 10000.0;
                         GraphPower[i, j] = Power[i, j] * 100.0 / SLUG_List[new_config.Scale[i]];
                     }
                 }
