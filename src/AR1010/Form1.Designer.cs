@@ -19,7 +19,7 @@ namespace AR1010
             this.button_Graph = new System.Windows.Forms.Button();
             this.button_Config = new System.Windows.Forms.Button();
             this.checkBox_Log = new System.Windows.Forms.CheckBox();
-            this.checkBox_Log2 = new System.Windows.Forms.CheckBox();
+            this.checkBox_DetailedLog = new System.Windows.Forms.CheckBox();
             this.timer_NoConnect = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
@@ -54,16 +54,16 @@ namespace AR1010
             this.checkBox_Log.UseVisualStyleBackColor = true;
             this.checkBox_Log.CheckedChanged += new System.EventHandler(this.checkBox_Log_CheckedChanged);
             // 
-            // checkBox_Log2
+            // checkBox_DetailedLog
             // 
-            this.checkBox_Log2.AutoSize = true;
-            this.checkBox_Log2.Location = new System.Drawing.Point(391, 203);
-            this.checkBox_Log2.Name = "checkBox_Log2";
-            this.checkBox_Log2.Size = new System.Drawing.Size(139, 22);
-            this.checkBox_Log2.TabIndex = 9;
-            this.checkBox_Log2.Text = "Waveform Log";
-            this.checkBox_Log2.UseVisualStyleBackColor = true;
-            this.checkBox_Log2.CheckedChanged += new System.EventHandler(this.checkBox_Log2_CheckedChanged);
+            this.checkBox_DetailedLog.AutoSize = true;
+            this.checkBox_DetailedLog.Location = new System.Drawing.Point(391, 203);
+            this.checkBox_DetailedLog.Name = "checkBox_DetailedLog";
+            this.checkBox_DetailedLog.Size = new System.Drawing.Size(139, 22);
+            this.checkBox_DetailedLog.TabIndex = 9;
+            this.checkBox_DetailedLog.Text = "Waveform Log";
+            this.checkBox_DetailedLog.UseVisualStyleBackColor = true;
+            this.checkBox_DetailedLog.CheckedChanged += new System.EventHandler(this.checkBox_DetailedLog_CheckedChanged);
             // 
             // timer_NoConnect
             // 
@@ -76,7 +76,7 @@ namespace AR1010
             this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 18F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(689, 233);
-            this.Controls.Add(this.checkBox_Log2);
+            this.Controls.Add(this.checkBox_DetailedLog);
             this.Controls.Add(this.checkBox_Log);
             this.Controls.Add(this.button_Config);
             this.Controls.Add(this.button_Graph);
@@ -93,7 +93,7 @@ namespace AR1010
         private System.Windows.Forms.Button button_Graph;
         private System.Windows.Forms.Button button_Config;
         private System.Windows.Forms.CheckBox checkBox_Log;
-        private System.Windows.Forms.CheckBox checkBox_Log2;
+        private System.Windows.Forms.CheckBox checkBox_DetailedLog;
         private System.Windows.Forms.Timer timer_NoConnect;
     }
 }

@@ -567,7 +567,7 @@ namespace AR1010
             NeedLog = ((CheckBox)sender).Checked;
         }
 
-        private void checkBox_Log2_CheckedChanged(object sender, EventArgs e)
+        private void checkBox_DetailedLog_CheckedChanged(object sender, EventArgs e)
         {
             NeedDetailedLog = ((CheckBox)sender).Checked;
         }

@@ -209,12 +209,12 @@ namespace AR1010.Tests
                 File.Delete(file);
             }
             CheckBox checkBox_Log = (CheckBox)form1.Controls["checkBox_Log"];
-            CheckBox checkBox_Log2 = (CheckBox)form1.Controls["checkBox_Log2"];
-            checkBox_Log.Checked = checkBox_Log2.Checked = true;
+            CheckBox checkBox_DetailedLog = (CheckBox)form1.Controls["checkBox_DetailedLog"];
+            checkBox_Log.Checked = checkBox_DetailedLog.Checked = true;
 
             Send(Packet(0, new float[] { 1.5f, 2.25f, 1.0f, 0.5f, 0.75f, 0.25f }, 5000, 1000));
             WaitFor(() => (Lines("PowerLog*.csv").Length == 2) && (Lines("PowerDetailedLog*.csv").Length == 2049));
-            checkBox_Log.Checked = checkBox_Log2.Checked = false;
+            checkBox_Log.Checked = checkBox_DetailedLog.Checked = false;
 
             string[] log = Lines("PowerLog*.csv");
             Assert.Equal("Time,PEPS1,PEPL1,AVG1,PEPS2,PEPL2,AVG2", log[0]);
